@@ -4,7 +4,6 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using VoxelBusters.NativePlugins;
-using UnityEngine.Advertisements;
 /// <summary>
 /// Drives one gameplay scene: sets up the level's animals and mission targets, runs the countdown,
 /// counts kills and ends the level through the GameOver scene.

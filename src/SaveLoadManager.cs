@@ -21,16 +21,16 @@ public static class SaveLoadManager
 
     /// <summary>
     /// Writes the file only when none exists, so existing progress is never overwritten. Intilize
-    /// runs after the data is serialized.
+    /// runs before the data is serialized, so the file holds the starting values.
     /// </summary>
     public static void SaveDefaultData(GameData data)
     {
 
         if (!File.Exists(Application.persistentDataPath + "/playerinfo.dat"))
         {
+            data.Intilize();
             File.WriteAllText(Application.persistentDataPath + "/playerinfo.dat", JsonUtility.ToJson(data));
             Debug.Log("default data saved");
-            data.Intilize();
         }
 
        
