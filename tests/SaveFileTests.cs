@@ -4,18 +4,10 @@ using AssemblyCSharp;
 using UnityEngine;
 using Xunit;
 
-// The save file, through SaveLoadManager as SingletonClass uses it.
-public class SaveFileTests : IDisposable
+// The save file, through SaveLoadManager as SingletonClass uses it, and through a whole run.
+public class SaveFileTests : PlayTest
 {
-    readonly string file;
-
-    public SaveFileTests()
-    {
-        Application.persistentDataPath = Directory.CreateTempSubdirectory().FullName;
-        file = Application.persistentDataPath + "/playerinfo.dat";
-    }
-
-    public void Dispose() => Directory.Delete(Application.persistentDataPath, true);
+    static string file => Application.persistentDataPath + "/playerinfo.dat";
 
     [Fact]
     public void DefaultIsWrittenOnceWithStartingValuesAndNeverOverwritesProgress()
@@ -37,5 +29,23 @@ public class SaveFileTests : IDisposable
         Assert.Null(SaveLoadManager.Loaddata());
         SaveLoadManager.Deletesaves();
         Assert.False(File.Exists(file));
+    }
+
+    [Fact] // job 16
+    public void ARunSavesOnQuitAndTheNextRunLoadsIt()
+    {
+        Console.SetIn(new StringReader("click Play\nwait 1\nclick Right\nclick Select\n"));
+        Game.Main();
+        NewRun();
+        Game.Start();
+        Assert.Equal((1, 1), (SingletonClass.instance.data.unlocklevel, SingletonClass.instance.data.SecletedCar));
+    }
+
+    [Fact]
+    public void ADamagedSaveStartsTheGameWithStartingValues()
+    {
+        File.WriteAllText(file, "not json");
+        Game.Start();
+        Assert.Equal(1, SingletonClass.instance.data.unlocklevel);
     }
 }
