@@ -172,8 +172,6 @@ public class Gamepaly : MonoBehaviour
             LionImage.transform.position = AnimalImagePos[1].position;
             StagImage.transform.position = AnimalImagePos[2].position;
             TotalElephentNo = 2;
-            // The lion target is shown here, but the completion check for level 5 tests only
-            // elephants and stags.
             TotalLionNo = 1;
             TotalStagNo = 1;
             TotalElephentMission.text = TotalElephentNo.ToString()+"/";
@@ -419,7 +417,7 @@ public class Gamepaly : MonoBehaviour
                 StartCoroutine("levelcomplete");
             }//////////////////////////// level 4
            
-            else if (LevelSelection.instance.CurrentLevel == 5 && ElephentCount == TotalElephentNo && StagCount == TotalStagNo)
+            else if (LevelSelection.instance.CurrentLevel == 5 && ElephentCount == TotalElephentNo && LionCount == TotalLionNo && StagCount == TotalStagNo)
             {
 
                 
