@@ -160,7 +160,7 @@ public static class Game
         game.popupTimetext.transform.SetParent(game.PopUpScreen.transform);
         foreach (string kind in Kinds)
         {
-            var image = (GameObject)Field(game, kind == "Elephent" ? "Elephentimage" : kind + "Image");
+            GameObject image = MissionImage(game, kind);
             ((Text)Field(game, kind + "CountText")).text = "0";
             ((Text)Field(game, kind + "CountText")).transform.SetParent(image.transform);
             ((Text)Field(game, "Total" + kind + "Mission")).transform.SetParent(image.transform);
@@ -185,6 +185,10 @@ public static class Game
         marker.position = new Vector3(at * 10, 0, at * 10);
         return marker;
     }
+
+    // The mission panel's image of a kind (the field is spelled Elephentimage for elephants).
+    public static GameObject MissionImage(Gamepaly game, string kind) =>
+        (GameObject)Field(game, kind == "Elephent" ? "Elephentimage" : kind + "Image");
 
     static object Field(object owner, string name) => owner.GetType().GetField(name).GetValue(owner);
 

@@ -11,8 +11,7 @@ public class MissionTests : PlayTest
         for (int level = 1; level <= 10; level++)
         {
             StartLevel(level);
-            var shown = Game.Kinds.Where(k => ((GameObject)typeof(Gamepaly).GetField(k == "Elephent" ? "Elephentimage" : k + "Image")
-                .GetValue(Gamepaly.instance)).activeSelf).ToList();
+            var shown = Game.Kinds.Where(k => Game.MissionImage(Gamepaly.instance, k).activeSelf).ToList();
             Assert.NotEmpty(shown);
             foreach (string kind in shown)
             {
