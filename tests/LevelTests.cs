@@ -2,12 +2,12 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 10 to 15 and 17: a hunting level.
+// A hunting level.
 public class LevelTests : PlayTest
 {
     static Gamepaly Level => Gamepaly.instance;
 
-    [Fact] // job 10
+    [Fact]
     public void ALevelSetsUpItsMissionAndStartsTheCountdownAfterTheIntro()
     {
         StartLevel(2);
@@ -22,7 +22,7 @@ public class LevelTests : PlayTest
         Assert.Equal(("199", false), (Level.timetext.text, Level.PopUpScreen.activeSelf));
     }
 
-    [Fact] // job 11
+    [Fact]
     public void MeetingEveryTargetCompletesTheLevelTwoSecondsLater()
     {
         StartLevel(2);
@@ -35,7 +35,7 @@ public class LevelTests : PlayTest
         Assert.Equal(("GameOver", "levelcomplete"), (Engine.scene, PlayerPrefs.GetString("GameOver")));
     }
 
-    [Fact] // job 12
+    [Fact]
     public void TheCountdownEndsTheLevelAtZero()
     {
         StartLevel(1);
@@ -45,7 +45,7 @@ public class LevelTests : PlayTest
         Assert.Equal(("GameOver", "timeup"), (Engine.scene, PlayerPrefs.GetString("GameOver")));
     }
 
-    [Fact] // job 13
+    [Fact]
     public void DeathFreezesTheGameAndTheVideoRestoresHealth()
     {
         StartLevel(1);
@@ -76,7 +76,7 @@ public class LevelTests : PlayTest
         Assert.Equal(("GameOver", "levelfailed", 1f), (Engine.scene, PlayerPrefs.GetString("GameOver"), Time.timeScale));
     }
 
-    [Fact] // job 14
+    [Fact]
     public void PauseFreezesTheCountdownUntilResume()
     {
         StartLevel(1);
@@ -97,7 +97,7 @@ public class LevelTests : PlayTest
         Assert.Equal(("MainMenu", 1f), (Engine.scene, Time.timeScale));
     }
 
-    [Fact] // job 15
+    [Fact]
     public void AttackPressAndReleaseSetTheFlagAndPlayTheSound()
     {
         StartLevel(1);
@@ -108,7 +108,7 @@ public class LevelTests : PlayTest
         Assert.Contains("sound: attackSound", Printed);
     }
 
-    [Fact] // job 17
+    [Fact]
     public void OneLoaderLastsAcrossScenes()
     {
         StartLevel(1);

@@ -1,10 +1,10 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 1 to 7: the main menu.
+// The main menu.
 public class MenuTests : PlayTest
 {
-    [Fact] // job 1
+    [Fact]
     public void OpeningShowsAdsAndAppliesTheSavedSound()
     {
         PlayerPrefs.SetInt("sound", 1);
@@ -26,7 +26,7 @@ public class MenuTests : PlayTest
         Assert.DoesNotContain("banner shown", Printed);
     }
 
-    [Fact] // job 2
+    [Fact]
     public void SoundButtonsSwapAndSetTheVolume()
     {
         Game.Start();
@@ -36,7 +36,7 @@ public class MenuTests : PlayTest
         Assert.Equal((0, 1f, false, true), (PlayerPrefs.GetInt("sound"), AudioListener.volume, Shown("SoundOn"), Shown("SoundOff")));
     }
 
-    [Fact] // job 3
+    [Fact]
     public void PlayShowsLoadingThenOpensThePickerAfterASecond()
     {
         Game.Start();
@@ -46,7 +46,7 @@ public class MenuTests : PlayTest
         Assert.Equal("PlayerSelection", Engine.scene);
     }
 
-    [Fact] // job 4
+    [Fact]
     public void AQualityButtonOnTheOpenSettingsPanelSetsTheLevelAndClosesIt()
     {
         Game.Start();
@@ -58,7 +58,7 @@ public class MenuTests : PlayTest
         Assert.Equal((2, false), (QualitySettings.GetQualityLevel(), Shown("SettingPannel")));
     }
 
-    [Fact] // job 5
+    [Fact]
     public void RateUsAsksForAReviewAndMoreAppsOpensTheNetworksPage()
     {
         Game.Start();
@@ -67,7 +67,7 @@ public class MenuTests : PlayTest
         Assert.Contains("open URL: " + ConsoliAds.Instance.MoreFunURL(), Printed);
     }
 
-    [Fact] // job 6
+    [Fact]
     public void RemoveAdsAndRestoreAskTheBillingControllerAndStayUnpaid()
     {
         Game.Start();
@@ -77,7 +77,7 @@ public class MenuTests : PlayTest
         Assert.Equal(0, PlayerPrefs.GetInt("InApp"));
     }
 
-    [Fact] // job 7
+    [Fact]
     public void NoAdsPlaysAVideoThenHidesTheBanner()
     {
         Game.Start();

@@ -2,10 +2,10 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 8 and 9: the character and level pickers.
+// The character and level pickers.
 public class PickerTests : PlayTest
 {
-    [Fact] // job 8
+    [Fact]
     public void ArrowsCycleOneCharacterAndSelectStoresIt()
     {
         Game.Start();
@@ -25,7 +25,7 @@ public class PickerTests : PlayTest
         Assert.Equal(("PlayerSelection", true, false), (Engine.scene, Shown("BuyDialouge"), Get<PlayerSelection>().selectbutton.interactable));
     }
 
-    [Fact] // job 9
+    [Fact]
     public void OnlyUnlockedLevelsPlayAndOpenGamePlayAfterTwoSeconds()
     {
         Game.Start();

@@ -31,7 +31,7 @@ public class SaveFileTests : PlayTest
         Assert.False(File.Exists(file));
     }
 
-    [Fact] // job 16
+    [Fact]
     public void ARunSavesOnQuitAndTheNextRunLoadsIt()
     {
         Console.SetIn(new StringReader("click Play\nwait 1\nclick Right\nclick Select\n"));
